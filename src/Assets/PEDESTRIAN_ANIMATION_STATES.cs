@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PEDESTRIAN_ANIMATION_STATES {
+	
+	public PEDESTRIAN_ANIMATION_STATES () {
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameSaveKeys{
+	public string PLAYER_BEST = "playerbest";
+	
+}
