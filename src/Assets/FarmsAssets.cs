@@ -1,6 +1,6 @@
 public enum SpriteAnimatorState { Play, Paused };
 
-public enum delayType { Once, Repeat };
+public enum delayType { OneTime, Repeat };
 
 public enum inputbehaviourtype { tapped, held, released};
 
@@ -13,3 +13,5 @@ public enum spawnType { fast_bike, medium_Car, medium_YellowCar, slow_Truck, slo
 public enum state { OPEN, CLOSED }
 
 public enum swipeDirection { left, right, up, down, none};
+
+public enum MouseButton { LeftMouse = 0 };

@@ -30,7 +30,7 @@ public class tallelio_SpriteAnimator : MonoBehaviour {
 	
 	void Update () {
 		
-		if ( status != SpriteAnimatorState.PLAY ){
+		if ( status != SpriteAnimatorState.Play ){
 			_delay.enabled = false;
 		}
 		else {

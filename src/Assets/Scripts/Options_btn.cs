@@ -168,7 +168,7 @@ public class Options_btn : MonoBehaviour {
 		void RestoreTime(GameObject go)
 		{
 			restorelabel.text = "Total time";
-			PlayerPrefs.SetFloat("totaltimeingame",0.0f);
+			PlayerPrefs.SetFloat("totaltimespent",0.0f);
 			Restoretextroot.SetActive(true);
 			StartCoroutine(disappear(2.0f));
 		}

@@ -49,8 +49,8 @@ Vector3 collisionpoint;
 	
 	void Update () 
 	{
-		collisionpoint.x = vehicleLogic.explosionpoint_bg.x;
-		collisionpoint.y= vehicleLogic.explosionpoint_bg.y;
+		collisionpoint.x = vehicleLogic.explosionPoint.x;
+		collisionpoint.y= vehicleLogic.explosionPoint.y;
 		bgsprite.transform.position = new Vector2(collisionpoint.x,collisionpoint.y);
 		score.text = GameScoreManager.currentScore.ToString();
 	}

@@ -1,9 +1,11 @@
 using UnityEngine;
 
-public class _vehicleLogic : MonoBehaviour {
+public class vehicleLogic : MonoBehaviour {
 	public static Vector2 explosionPoint;
 	public GameObject rayOrigin;
 	public GameObject explosion;
+	public GameObject glowLocation;
+	public int tapCount;
 	
 	[HideInInspector]GameObject gPwrMgr;
 	public float waitTime = 10.0f;
@@ -164,6 +166,10 @@ public class _vehicleLogic : MonoBehaviour {
 	}
 	
 	
+	public void showGlow(){
+		glowLocation.SetActive(true);
+	}
+	
 	public void wasSwiped(){
 		_swiped = true;
 	}
@@ -219,7 +225,8 @@ public class _vehicleLogic : MonoBehaviour {
 	}
 	
 	private void carMove(float x, float y){
-		GetComponentInChildren<vehicleAnimationController>().startNormal();
+		if(x != 0 || y != 0)
+			GetComponentInChildren<vehicleAnimationController>().startNormal();
 		
 		Vector3 pos = transform.position;
 		pos.x += x * Time.deltaTime;

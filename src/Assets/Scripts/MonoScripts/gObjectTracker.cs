@@ -10,7 +10,12 @@ class gObjectTracker : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		foreach(GameObject vehicle in GameObject.FindGameObjectsWithTag(TAG_DEF.vehicleGameObject)){
+			if(!GameObjectTracker.isInsideWorldLimits(vehicle.transform.position)){
+				GameScoreManager.addScoreForVehicle();
+				removeCarFromScene(vehicle);
+			}
+		}
 	}
 
 	public void removePedestrianFromScene(GameObject gObj){

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class spawnPoint_Pedestrian : spawnpoint {
+	
+	public override void setUnAvailable ( GameObject gObj ) {
+		spawned = gObj;
+		GameObjectTracker.addOnePedstrn ();
+	}
+}
