@@ -62,7 +62,7 @@ namespace UnityEngine {
 			guiClick = null;
 			foreach ( Object o in _toDestroy ) { remove ( o ); }
 			_toDestroy.Clear ();
-			loadPending ();
+			if ( loadPending () ) { frame (); }
 		}
 
 		public static void run ( float seconds ) {
@@ -143,12 +143,13 @@ namespace UnityEngine {
 
 		internal static int sceneIndex ( string name ) { return Array.FindIndex ( _scenes, s => s.Item1 == name ); }
 
-		static void loadPending () {
-			if ( levelToLoad < 0 ) { return; }
+		// builds the level asked for; its first frame follows
+		static bool loadPending () {
+			if ( levelToLoad < 0 ) { return false; }
 			int index = levelToLoad;
 			levelToLoad = -1;
 			foreach ( GameObject go in _objects ) { go.destroyed = true; }
-			_objects.Clear (); _coroutines.Clear (); _contacts.Clear ();
+			_objects.Clear (); _coroutines.Clear (); _contacts.Clear (); guiButtons.Clear ();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = _scenes[index].Item1;
 			_building = true;
@@ -157,6 +158,7 @@ namespace UnityEngine {
 			foreach ( GameObject go in _objects.ToArray () ) {
 				if ( go.transform.parent == null ) { activate ( go ); }
 			}
+			return true;
 		}
 
 		// Awake and OnEnable of every script now active under go

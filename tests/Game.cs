@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Soomla.Store;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior ( DisableTestParallelization = true )]
+
+// drives the game as the start does: a fresh run on a new PlayerPrefs file, the scene list handed over, tr_MainMenu open
+static class Game {
+	public static List<string> log = new List<string> ();
+
+	public static void start ( bool tutorialSeen = true, string prefs = null ) {
+		log.Clear ();
+		EngineHost.output = log.Add;
+		EngineHost.setScenes ( BuildSettings.scenes );
+		EngineHost.reset ( prefs ?? Path.Combine ( Path.GetTempPath (), "trafficrush-tests", Guid.NewGuid () + ".prefs" ) );
+		GameObjectTracker.resetObjectTracker ();
+		GameStateManager.resetGameState ();
+		GameScoreManager.resetCurrentScore ();
+		GameScoreManager.playerBest = 0;
+		GamePowerUps.resetPowerUp ();
+		while ( GamePowerUps.doesPlayerHaveExtraLife () ) { GamePowerUps.subExtraLife (); }
+		GameSaveManager.saveComplete ();
+		InputManager.TouchBegin = InputManager.TouchMoved = InputManager.TouchEnded = InputManager.TapCallBack = InputManager.HoldCallBack = null;
+		StoreEvents.OnSoomlaStoreInitialized = null;
+		if ( tutorialSeen ) { PlayerPrefs.SetInt ( "demo", 1 ); }
+		EngineHost.loadLevel ( 0 );
+		EngineHost.frame ();
+	}
+
+	// a new game from the main menu; vehicles: how many the difficulty asks for (null: the game's own steps)
+	public static void play ( int? vehicles = null ) {
+		start ();
+		EngineHost.gui ( "New Game" );
+		if ( vehicles != null ) {
+			gDifficultyManager d = component<gDifficultyManager> ( "gDifficultyManager" );
+			d.isDebug = true;
+			d.d_Count = vehicles.Value;
+		}
+	}
+
+	public static T component<T> ( string name ) where T : class { return GameObject.Find ( name ).GetComponent<T> (); }
+	public static bool active ( string name ) { return GameObject.Find ( name ) != null; }
+	public static string label ( string path ) { return find ( path ).GetComponent<UILabel> ().text; }
+	public static GameObject find ( string path ) { return GameObject.FindGameObjectsWithTag ( "Untagged" ).First ( go => EngineHost.path ( go ).EndsWith ( path ) ); }
+
+	public static GameObject[] vehicles () { return GameObject.FindGameObjectsWithTag ( TAG_DEF.vehicleGameObject ); }
+
+	public static Vector3 screen ( GameObject go ) { return Camera.main.WorldToScreenPoint ( go.transform.position ); }
+	public static void tap ( GameObject go ) { Vector3 p = screen ( go ); EngineHost.tap ( p.x, p.y ); }
+
+	// runs frames until done, for at most seconds; the game reseeds its random numbers from the clock
+	public static bool waitUntil ( Func<bool> done, float seconds ) {
+		for ( int frame = 0; frame * EngineHost.frameTime < seconds; frame++ ) {
+			if ( done () ) { return true; }
+			if ( frame % 25 == 0 ) { Thread.Sleep ( 1 ); }
+			EngineHost.frame ();
+		}
+		return done ();
+	}
+}
