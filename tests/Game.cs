@@ -33,8 +33,8 @@ static class Game {
 	}
 
 	// a new game from the main menu; vehicles: how many the difficulty asks for (null: the game's own steps)
-	public static void play ( int? vehicles = null ) {
-		start ();
+	public static void play ( int? vehicles = null, string prefs = null ) {
+		start ( true, prefs );
 		EngineHost.gui ( "New Game" );
 		if ( vehicles != null ) {
 			gDifficultyManager d = component<gDifficultyManager> ( "gDifficultyManager" );
@@ -44,13 +44,47 @@ static class Game {
 	}
 
 	public static T component<T> ( string name ) where T : class { return GameObject.Find ( name ).GetComponent<T> (); }
-	public static bool active ( string name ) { return GameObject.Find ( name ) != null; }
+	public static bool active ( string path ) { return find ( path ) != null; }
 	public static string label ( string path ) { return find ( path ).GetComponent<UILabel> ().text; }
-	public static GameObject find ( string path ) { return GameObject.FindGameObjectsWithTag ( "Untagged" ).First ( go => EngineHost.path ( go ).EndsWith ( path ) ); }
+
+	// the first active untagged object at path (NAME or PARENT/NAME)
+	public static GameObject find ( string path ) {
+		return GameObject.FindGameObjectsWithTag ( "Untagged" ).FirstOrDefault ( go => ( "/" + EngineHost.path ( go ) ).EndsWith ( "/" + path ) );
+	}
 
 	public static GameObject[] vehicles () { return GameObject.FindGameObjectsWithTag ( TAG_DEF.vehicleGameObject ); }
 
+	public static Vector2 heading ( GameObject vehicle ) {
+		switch ( vehicle.GetComponent<vehicleLogic> ().spawnDir ) {
+			case spawnDir.HORIZONTAL_RIGHT: return new Vector2 ( 1, 0 );
+			case spawnDir.HORIZONTAL_LEFT: return new Vector2 ( -1, 0 );
+			case spawnDir.VERTICAL_UP: return new Vector2 ( 0, 1 );
+			default: return new Vector2 ( 0, -1 );
+		}
+	}
+
+	// the first vehicle, once it is well on screen
+	public static GameObject onScreenVehicle () {
+		Assert.True ( waitUntil ( () => vehicles ().Length > 0, 5 ) );
+		EngineHost.run ( 1.5f );
+		return vehicles ()[0];
+	}
+
+	// how far go moves in seconds
+	public static Vector3 moved ( GameObject go, float seconds ) {
+		Vector3 from = go.transform.position;
+		EngineHost.run ( seconds );
+		return go.transform.position - from;
+	}
+
 	public static Vector3 screen ( GameObject go ) { return Camera.main.WorldToScreenPoint ( go.transform.position ); }
+	// a swipe from the vehicle, 200 pixels the way it drives
+	public static void swipeOff ( GameObject car ) {
+		Vector3 p = screen ( car );
+		Vector2 h = heading ( car ) * 200;
+		EngineHost.swipe ( p.x, p.y, p.x + h.x, p.y + h.y );
+	}
+
 	public static void tap ( GameObject go ) { Vector3 p = screen ( go ); EngineHost.tap ( p.x, p.y ); }
 
 	// runs frames until done, for at most seconds; the game reseeds its random numbers from the clock
