@@ -65,9 +65,9 @@ public class gInputManager : MonoBehaviour {
 		Debug.Log("pos :" + touchGlowPosition);
 	}
 	
-	void touchGlow(vehicleLogic _vehicleLogic){
+	void touchGlow(vehicleLogic Vlogic){
 		
-		Vector3 v_pos = new Vector3(_vehicleLogic.glowLocation.transform.position.x,_vehicleLogic.glowLocation.transform.position.y,1);
+		Vector3 v_pos = new Vector3(Vlogic.glowLocation.transform.position.x,Vlogic.glowLocation.transform.position.y,1);
 		
 		GameObject gobj = Instantiate(touchParticle, v_pos , Quaternion.identity) as GameObject;
 
