@@ -19,28 +19,39 @@ public class AnimationTests {
 		Assert.Equal ( "wait", car.GetComponentInChildren<tallelio_SpriteAnimator> ().uniqueName );
 	}
 
-	[Fact]
-	public void lookAt2DTurnsToItsTargetAndAnimBlinkTogglesItsSprite () {
-		GameObject looker = null, target = null, blinker = null;
+	// a scene of its own: these parts are placed by no scene of the game
+	static void open ( Action build ) {
 		Game.start ();
-		EngineHost.setScenes ( Tuple.Create<string, Action> ( "toolkit", () => {
-			target = new GameObject ( "target" );
+		EngineHost.setScenes ( Tuple.Create ( "toolkit", build ) );
+		EngineHost.loadLevel ( 0 );
+		EngineHost.frame ();
+	}
+
+	[Fact]
+	public void lookAt2DTurnsToItsTarget () {
+		GameObject looker = null;
+		open ( () => {
+			GameObject target = new GameObject ( "target" );
 			target.transform.position = new Vector3 ( -3, 3 );
 			looker = new GameObject ( "looker" );
 			looker.AddComponent<lookAt2D> ().lookAtGameObject = target;
-			blinker = new GameObject ( "blinker" );
-			blinker.AddComponent<SpriteRenderer> ();
+		} );
+		Assert.Equal ( -0.707f, looker.transform.up.x, 2 );
+		Assert.Equal ( 0.707f, looker.transform.up.y, 2 );
+	}
+
+	[Fact]
+	public void animBlinkTogglesItsSpriteThroughItsDelay () {
+		SpriteRenderer sprite = null;
+		open ( () => {
+			GameObject blinker = new GameObject ( "blinker" );
+			sprite = blinker.AddComponent<SpriteRenderer> ();
 			blinker.AddComponent<anim_blink> ();
 			Delay d = blinker.AddComponent<Delay> ();
 			d.delaySeconds = 0.5f;
 			d.funcName = "toggleVisibilty";
 			d.Call = delayType.Repeat;
-		} ) );
-		EngineHost.loadLevel ( 0 );
-		EngineHost.frame ();
-		Assert.Equal ( -0.707f, looker.transform.up.x, 2 );
-		Assert.Equal ( 0.707f, looker.transform.up.y, 2 );
-		SpriteRenderer sprite = blinker.GetComponent<SpriteRenderer> ();
+		} );
 		EngineHost.run ( 0.6f );
 		Assert.False ( sprite.enabled );
 		EngineHost.run ( 0.5f );

@@ -48,7 +48,6 @@ namespace UnityEngine {
 		internal float angle;
 		public static Quaternion identity { get { return new Quaternion (); } }
 		public static Quaternion Euler ( float x, float y, float z ) { return new Quaternion { angle = z }; }
-		public Vector3 eulerAngles { get { return new Vector3 ( 0, 0, ( angle % 360 + 360 ) % 360 ); } }
 	}
 
 	public struct Rect {

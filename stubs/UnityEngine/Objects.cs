@@ -94,8 +94,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component> ();
 		internal bool _active = true;
 
-		public GameObject () : this ( "New Game Object" ) { }
-
 		public GameObject ( string name ) {
 			this.name = name;
 			transform = new Transform { gameObject = this };
@@ -171,8 +169,6 @@ namespace UnityEngine {
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 		public T GetComponentInChildren<T> () where T : class { return gameObject.GetComponentInChildren<T> (); }
 		public T GetComponentInParent<T> () where T : class { return gameObject.GetComponentInParent<T> (); }
-		public void SendMessage ( string methodName ) { gameObject.SendMessage ( methodName ); }
-		public bool CompareTag ( string t ) { return gameObject.CompareTag ( t ); }
 	}
 
 	public class Behaviour : Component {
@@ -251,7 +247,7 @@ namespace UnityEngine {
 			set { _local = _parent == null ? value : rotate ( value - _parent.position, -_parent.angle ); }
 		}
 
-		public Quaternion localRotation { get { return Quaternion.Euler ( 0, 0, localAngle ); } set { localAngle = value.angle; } }
+		public Quaternion localRotation { get { return Quaternion.Euler ( 0, 0, localAngle ); } }
 		public Quaternion rotation { get { return Quaternion.Euler ( 0, 0, angle ); } set { localAngle = value.angle - parentAngle; } }
 		public Vector3 up { get { return rotate ( Vector3.up, angle ); } }
 	}
