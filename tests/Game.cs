@@ -12,12 +12,18 @@ using Xunit;
 // drives the game as the start does: a fresh run on a new PlayerPrefs file, the scene list handed over, tr_MainMenu open
 static class Game {
 	public static List<string> log = new List<string> ();
+	// the PlayerPrefs file of this test run, gone when the run ends
+	static string prefs = Path.Combine ( Path.GetTempPath (), "trafficrush-tests-" + Guid.NewGuid () + ".prefs" );
 
-	public static void start ( bool tutorialSeen = true, string prefs = null ) {
+	static Game () { AppDomain.CurrentDomain.ProcessExit += ( sender, e ) => File.Delete ( prefs ); }
+
+	// keepPrefs: the next run of the same player, on what the last one saved
+	public static void start ( bool tutorialSeen = true, bool keepPrefs = false ) {
 		log.Clear ();
 		EngineHost.output = log.Add;
 		EngineHost.setScenes ( BuildSettings.scenes );
-		EngineHost.reset ( prefs ?? Path.Combine ( Path.GetTempPath (), "trafficrush-tests", Guid.NewGuid () + ".prefs" ) );
+		if ( !keepPrefs ) { File.Delete ( prefs ); }
+		EngineHost.reset ( prefs );
 		GameObjectTracker.resetObjectTracker ();
 		GameStateManager.resetGameState ();
 		GameScoreManager.resetCurrentScore ();
@@ -33,8 +39,8 @@ static class Game {
 	}
 
 	// a new game from the main menu; vehicles: how many the difficulty asks for (null: the game's own steps)
-	public static void play ( int? vehicles = null, string prefs = null ) {
-		start ( true, prefs );
+	public static void play ( int? vehicles = null ) {
+		start ();
 		EngineHost.gui ( "New Game" );
 		if ( vehicles != null ) {
 			gDifficultyManager d = component<gDifficultyManager> ( "gDifficultyManager" );

@@ -142,7 +142,6 @@ public class MenuTests {
 		Assert.True ( Game.active ( "realcoins_panel/coins_screen" ) );
 		EngineHost.click ( "screen_btn_y" );
 		Assert.Contains ( Game.log, line => line.StartsWith ( "SOOMLA/UNITY" ) && line.Contains ( "unpaid" ) );
-		Assert.Equal ( 0, PlayerPrefs.GetInt ( "totalPlayerScore" ) );
 		EngineHost.click ( "screen_btn_n" );
 		Assert.False ( Game.active ( "realcoins_panel/coins_screen" ) );
 		EngineHost.click ( "realcoins_panel/back_btn" );

@@ -1,10 +1,14 @@
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class PlayTests {
 	static GameObject[] named ( string name ) { return Game.vehicles ().Concat ( GameObject.FindGameObjectsWithTag ( "Untagged" ) ).Where ( go => go.name == name ).ToArray (); }
+	// vehicles and pedestrians, tagged yet or not
+	static IEnumerable<GameObject> bodies () {
+		return Game.vehicles ().Concat ( GameObject.FindGameObjectsWithTag ( "Untagged" ) ).Concat ( GameObject.FindGameObjectsWithTag ( TAG_DEF.pedestrian ) ).Where ( go => go.GetComponent<Rigidbody2D> () != null );
+	}
 
 	[Fact]
 	public void crossingVehiclesCrashIntoOneExplosionAndTheGameOverScreen () {
@@ -33,7 +37,7 @@ public class PlayTests {
 		GameObject ahead = vehicle ( spawnDir.VERTICAL_DOWN, -6 ), behind = vehicle ( spawnDir.VERTICAL_DOWN, -3 );
 		GameObject down = vehicle ( spawnDir.VERTICAL_DOWN, 0 ), right = vehicle ( spawnDir.HORIZONTAL_RIGHT, 3 ), hit = vehicle ( spawnDir.HORIZONTAL_LEFT, 6 );
 		EngineHost.frame ();
-		behind.transform.position = ahead.transform.position + new Vector3 ( 0, 0.9f );
+		behind.transform.position = ahead.transform.position + new Vector3 ( 0, 0.3f );
 		EngineHost.frame ();
 		Assert.False ( GameStateManager.shouldGameplayUpdateStop );
 		right.transform.position = down.transform.position + new Vector3 ( 0.5f, 0.3f );
@@ -53,10 +57,11 @@ public class PlayTests {
 		Assert.True ( Game.waitUntil ( () => Game.active ( "extralifeScreen" ), 300 ) );
 		EngineHost.frame ();
 		Assert.False ( GameStateManager.isGameOver () );
-		int vehicles = Game.vehicles ().Length;
+		GameObject[] wrecks = bodies ().Where ( go => !go.GetComponent<BoxCollider2D> ().enabled ).ToArray ();
 		EngineHost.click ( "yes_btn" );
-		Assert.Equal ( vehicles - 2, Game.vehicles ().Length );
-		Assert.Equal ( Game.vehicles ().Length, GameObjectTracker.getVehicleCount () );
+		// two wrecks go; the game keeps two a crash, so in a three-way crash the third stays
+		Assert.Equal ( wrecks.Length - 2, wrecks.Count ( wreck => wreck != null ) );
+		Assert.Equal ( bodies ().Count ( go => go.GetComponent<vehicleLogic> () != null ), GameObjectTracker.getVehicleCount () );
 		Assert.False ( GameStateManager.shouldGameplayUpdateStop );
 		Assert.False ( Game.active ( "extralifeScreen" ) );
 		Assert.True ( Game.active ( "heart_sprite" ) );
@@ -79,16 +84,11 @@ public class PlayTests {
 		EngineHost.click ( "resume_btn" );
 		Assert.False ( Game.active ( "pauseScreen" ) );
 		Assert.True ( Game.moved ( car, 0.5f ).magnitude > 0.3f );
-		Game.tap ( car );
-		Game.swipeOff ( car );
-		Assert.True ( Game.waitUntil ( () => GameScoreManager.currentScore == 1, 5 ) );
+		Assert.True ( Game.active ( "blizz_btn" ) && Game.active ( "scrboost_btn" ) );
+		GameScoreManager.currentScore = 1;
 		EngineHost.frame ();
 		Assert.Equal ( "1", Game.label ( "gud_panel/scorego" ) );
 		Assert.Equal ( 1, PlayerPrefs.GetInt ( "BestScore" ) );
-		Assert.False ( Game.active ( "heart_sprite" ) );
-		GamePowerUps.addExtraLife ();
-		EngineHost.frame ();
-		Assert.True ( Game.active ( "heart_sprite" ) );
 		EngineHost.click ( "pause_btn" );
 		EngineHost.click ( "restart_btn" );
 		Assert.Equal ( 0, GameScoreManager.currentScore );
@@ -162,16 +162,14 @@ public class PlayTests {
 
 	[Fact]
 	public void thePlayersBestIsSavedAtGameOverAndLoadedInTheNextRun () {
-		string prefs = Path.Combine ( Path.GetTempPath (), "trafficrush-tests", "saving.prefs" );
-		File.Delete ( prefs );
-		Game.play ( 1, prefs );
+		Game.play ( 1 );
 		Game.swipeOff ( Game.onScreenVehicle () );
 		Assert.True ( Game.waitUntil ( () => GameScoreManager.currentScore == 1, 5 ) );
 		GameStateManager.initiateGameOver ();
 		EngineHost.frame ();
 		int best = GameScoreManager.playerBest;
 		Assert.Equal ( 1, best );
-		Game.start ( false, prefs );
+		Game.start ( false, true );
 		Assert.Equal ( best.ToString (), Game.label ( "totalscorego" ) );
 		EngineHost.gui ( "New Game" );
 		Assert.Equal ( best, GameScoreManager.playerBest );

@@ -72,6 +72,8 @@ public class Pausemenu_btn : MonoBehaviour {
 		{
 			pauseScreen.SetActive(false);
 			pause_btn.SetActive(true);
+			blizz_btn.SetActive(true);
+			scrboost_btn.SetActive(true);
 			gHUD.resumeCallBack();
 			
 		}
