@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 
 public class PlayTests {
-	static GameObject[] named ( string name ) { return Game.vehicles ().Concat ( GameObject.FindGameObjectsWithTag ( "Untagged" ) ).Where ( go => go.name == name ).ToArray (); }
+	// the active vehicles, pedestrians and untagged objects
+	static IEnumerable<GameObject> all () { return Game.vehicles ().Concat ( GameObject.FindGameObjectsWithTag ( "Untagged" ) ).Concat ( GameObject.FindGameObjectsWithTag ( TAG_DEF.pedestrian ) ); }
+	static GameObject[] named ( string name ) { return all ().Where ( go => go.name == name ).ToArray (); }
 	// vehicles and pedestrians, tagged yet or not
-	static IEnumerable<GameObject> bodies () {
-		return Game.vehicles ().Concat ( GameObject.FindGameObjectsWithTag ( "Untagged" ) ).Concat ( GameObject.FindGameObjectsWithTag ( TAG_DEF.pedestrian ) ).Where ( go => go.GetComponent<Rigidbody2D> () != null );
-	}
+	static IEnumerable<GameObject> bodies () { return all ().Where ( go => go.GetComponent<Rigidbody2D> () != null ); }
 
 	[Fact]
 	public void crossingVehiclesCrashIntoOneExplosionAndTheGameOverScreen () {
