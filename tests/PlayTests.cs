@@ -40,6 +40,8 @@ public class PlayTests {
 		behind.transform.position = ahead.transform.position + new Vector3 ( 0, 0.3f );
 		EngineHost.frame ();
 		Assert.False ( GameStateManager.shouldGameplayUpdateStop );
+		Assert.True ( ahead.GetComponent<BoxCollider2D> ().enabled && behind.GetComponent<BoxCollider2D> ().enabled );
+		Assert.Empty ( named ( "crashed" ) );
 		right.transform.position = down.transform.position + new Vector3 ( 0.5f, 0.3f );
 		EngineHost.frame ();
 		Assert.True ( GameStateManager.isGameOver () );
@@ -47,6 +49,7 @@ public class PlayTests {
 		Object.Instantiate ( Game.component<gSpawnManager> ( "gSpawnManager" ).prfb_Pedestrian, hit.transform.position, Quaternion.identity );
 		EngineHost.frame ();
 		Assert.True ( GameStateManager.isGameOver () );
+		Assert.DoesNotContain ( Game.log, line => line.StartsWith ( "Exception" ) );
 	}
 
 	[Fact]
@@ -94,6 +97,8 @@ public class PlayTests {
 		Assert.Equal ( 0, GameScoreManager.currentScore );
 		Assert.False ( GameStateManager.isPaused () );
 		Assert.True ( Game.active ( "pause_btn" ) );
+		Game.tap ( Game.onScreenVehicle () );
+		Assert.Single ( Game.log, line => line.StartsWith ( "glow " ) );
 		EngineHost.click ( "pause_btn" );
 		EngineHost.click ( "pauseScreen/options_btn" );
 		Assert.Equal ( GameScenes.MAINMENU, Application.loadedLevelName );
@@ -105,6 +110,7 @@ public class PlayTests {
 		Game.play ( 1 );
 		GameObject car = Game.onScreenVehicle ();
 		float speed = car.GetComponent<vehicleLogic> ().speed;
+		Assert.Same ( Game.component<gPowerUpManager> ( "gPowerUpManager" ), gPowerUpManager.getInstance () );
 		EngineHost.click ( "blizz_btn" );
 		EngineHost.click ( "scrboost_btn" );
 		Assert.Equal ( speed * 0.5f * GamePowerUps.BLIZZARD_GAMESPEED / 0.5f, Game.moved ( car, 0.5f ).magnitude * 2, 2 );
@@ -129,10 +135,11 @@ public class PlayTests {
 		GameObject star = GameObject.FindGameObjectsWithTag ( TAG_DEF.pickups ).Single ();
 		Assert.InRange ( star.transform.position.x, -4, 4 );
 		Assert.True ( Game.moved ( star, 0.1f ).y < 0 );
+		float x = star.transform.position.x;
 		Game.tap ( star );
 		Assert.True ( GamePowerUps.doesPlayerHaveExtraLife () );
 		Assert.True ( star == null );
-		Assert.Single ( GameObject.FindGameObjectsWithTag ( TAG_DEF.pickups ) );
+		Assert.NotEqual ( x, GameObject.FindGameObjectsWithTag ( TAG_DEF.pickups ).Single ().transform.position.x );
 		GamePowerUps.subExtraLife ();
 		EngineHost.run ( 3 );
 		Assert.Empty ( GameObject.FindGameObjectsWithTag ( TAG_DEF.pickups ) );

@@ -89,16 +89,17 @@ public class TrafficTests {
 	public void aQuickTouchIsATapAndALongerOneAHold () {
 		Game.play ( 1 );
 		GameObject car = Game.onScreenVehicle ();
-		int taps = 0, holds = 0;
+		int taps = 0, holds = 0, ends = 0;
 		InputManager.TapCallBack += () => taps++;
 		InputManager.HoldCallBack += () => holds++;
+		InputManager.TouchEnded += () => ends++;
 		Vector3 p = Game.screen ( car );
 		EngineHost.hold ( p.x, p.y, 0.04f );
-		Assert.Equal ( new[] { 1, 0 }, new[] { taps, holds } );
+		Assert.Equal ( new[] { 1, 0, 1 }, new[] { taps, holds, ends } );
 		EngineHost.run ( 3 );
 		p = Game.screen ( car );
 		EngineHost.hold ( p.x, p.y, 0.5f );
-		Assert.Equal ( new[] { 1, 1 }, new[] { taps, holds } );
+		Assert.Equal ( new[] { 1, 1, 2 }, new[] { taps, holds, ends } );
 		Assert.Equal ( 0, Game.moved ( car, 2 ).magnitude, 3 );
 	}
 

@@ -201,7 +201,7 @@ public class InputManager : MonoBehaviour {
 	 * @return - TouchPhase at the given instant
 	 */
 	private TouchPhase getInputPhase(){
-		TouchPhase phase = TouchPhase.Ended;
+		TouchPhase phase = TouchPhase.Canceled;
 		if ( isTouching () ) {
 			phase = Input.GetTouch ( 0 ).phase;
 		}	

@@ -30,6 +30,7 @@ public class gStarDrop_handle : MonoBehaviour {
 	}
 	
 	private void spawnAStarDrop(){
+		_xPos = UnityEngine.Random.Range ( minXPos, maxXPos );
 		Instantiate ( pf_Stardrop, 
 		             new Vector3 (_xPos, transform.position.y ),
 		             Quaternion.Euler ( 0, 0, 0 ) );

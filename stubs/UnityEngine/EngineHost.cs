@@ -28,7 +28,7 @@ namespace UnityEngine {
 
 		// a new run: no scene, time and touches at zero, player prefs read from the file at prefsPath
 		public static void reset ( string prefsPath ) {
-			foreach ( GameObject go in _objects ) { go.destroyed = true; }
+			foreach ( GameObject go in _objects.ToArray () ) { unload ( go ); }
 			_objects.Clear (); _toDestroy.Clear (); _coroutines.Clear (); _contacts.Clear (); Input.touches.Clear ();
 			Time.time = 0; Time.timeScale = 1; quit = false; levelToLoad = -1;
 			PlayerPrefs.load ( prefsPath );
@@ -148,7 +148,7 @@ namespace UnityEngine {
 			if ( levelToLoad < 0 ) { return false; }
 			int index = levelToLoad;
 			levelToLoad = -1;
-			foreach ( GameObject go in _objects ) { go.destroyed = true; }
+			foreach ( GameObject go in _objects.ToArray () ) { unload ( go ); }
 			_objects.Clear (); _coroutines.Clear (); _contacts.Clear (); guiButtons.Clear ();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = _scenes[index].Item1;
@@ -208,8 +208,17 @@ namespace UnityEngine {
 			if ( o is Component ) { ( (Component)o ).gameObject.components.Remove ( (Component)o ); o.destroyed = true; return; }
 			GameObject go = (GameObject)o;
 			foreach ( Transform child in go.transform.children.ToArray () ) { remove ( child.gameObject ); }
-			go.destroyed = true;
+			unload ( go );
 			_objects.Remove ( go );
+		}
+
+		// the object goes: OnDestroy of its scripts that woke, as in the engine
+		static void unload ( GameObject go ) {
+			if ( go.destroyed ) { return; }
+			foreach ( Component c in go.components.ToArray () ) {
+				if ( c is MonoBehaviour && ( (MonoBehaviour)c ).awoken ) { call ( c, "OnDestroy" ); }
+			}
+			go.destroyed = true;
 		}
 
 		internal static List<BoxCollider2D> colliders ( bool bodiesOnly ) {

@@ -117,11 +117,12 @@ public class vehicleLogic : MonoBehaviour {
 					//Vehicle rammed into a vehicle from a crossing lane
 					GameStateManager.initiateGameOver();
 					showExplosion(collided_GameObject);
-				}
-				if(collided.gameObject.tag == TAG_DEF.pedestrian){
+				}else if(collided.gameObject.tag == TAG_DEF.pedestrian){
 					//Vehicle rammed into a pedestrian
 					GameStateManager.initiateGameOver();
 					showExplosion(collided_GameObject);
+				}else{
+					return;
 				}
 			}else{
 				GameStateManager.initiateGameOver();
@@ -134,7 +135,8 @@ public class vehicleLogic : MonoBehaviour {
 			gPwrMgr.GetComponent<gPowerUpManager>().addCrash_gObjectsToArray(this.gameObject);
 			gPwrMgr.GetComponent<gPowerUpManager>().addCrash_gObjectsToArray(collided_GameObject);
 			GetComponentInChildren<vehicleAnimationController>().startCrashed();
-			collided_GameObject.GetComponentInChildren<vehicleAnimationController>().startCrashed();
+			if(collided_GameObject.GetComponentInChildren<vehicleAnimationController>())
+				collided_GameObject.GetComponentInChildren<vehicleAnimationController>().startCrashed();
 		}
 	}
 	

@@ -52,6 +52,14 @@ public class gInputManager : MonoBehaviour {
 		_touchStart = new Vector2(-1,-1);
 	}
 	
+	void OnDestroy(){
+		InputManager.TouchBegin -= onTouchBegin;
+		InputManager.TouchEnded -= onTouchEnded;
+		InputManager.TouchMoved -= onTouchMoved;
+		InputManager.TapCallBack -= onTouchTap;
+		InputManager.HoldCallBack -= onTouchHold;
+	}
+	
 	void Update () {
 		if(_isScreenTouched()){
 			

@@ -14,7 +14,7 @@ public class gPowerUpManager : MonoBehaviour {
 	
 	public static gPowerUpManager getInstance(){
 		if(!_instance){
-			_instance = new gPowerUpManager();
+			_instance = (gPowerUpManager)FindObjectOfType(typeof(gPowerUpManager));
 		}
 		return _instance;
 	}
