@@ -28,7 +28,7 @@ namespace UnityEngine {
 
 		// a new run: no scene, time and touches at zero, player prefs read from the file at prefsPath
 		public static void reset ( string prefsPath ) {
-			foreach ( GameObject go in _objects.ToArray () ) { unload ( go ); }
+			foreach ( GameObject go in _objects ) { go.destroyed = true; }
 			_objects.Clear (); _toDestroy.Clear (); _coroutines.Clear (); _contacts.Clear (); Input.touches.Clear ();
 			Time.time = 0; Time.timeScale = 1; quit = false; levelToLoad = -1;
 			PlayerPrefs.load ( prefsPath );
