@@ -96,7 +96,7 @@ public class InputManager : MonoBehaviour {
 		if ( isTouching () ) {
 			_position = new Vector3 ( Input.GetTouch ( 0 ).position.x,
 		                                           Input.GetTouch ( 0 ).position.y,
-		                                           (float)0.0 );
+		                                           0.0f );
 		}
 
 		return _position;

@@ -71,7 +71,7 @@ public class gSpawnManager : MonoBehaviour {
 		Debug.Log("trySpawningPedestrian");
 		if ( !GameStateManager.shouldGameplayUpdateStop ){
 			UnityEngine.Random.seed = System.Environment.TickCount;
-			int rndVal = UnityEngine.Random.Range( ( int )1, PEDESTRIANSPAWNCHANCE_OUTOF );
+			int rndVal = UnityEngine.Random.Range( 1, PEDESTRIANSPAWNCHANCE_OUTOF );
 			if( rndVal < PEDESTRIANSPAWNCHANCE && _currentPedstrnCount < MAXPEDESTRN_ONSTAGE && _currentPedstrnCount < _currentRequiredPedstrnCount){
 				spawnPedestrian();
 				Debug.Log("SwapedPedestrian");
@@ -83,8 +83,7 @@ public class gSpawnManager : MonoBehaviour {
 		Debug.Log("spawnPedestrian");
 		GameObject gSpawnPoint = findPedestrnSpawnPointToSpawn ();
 		if ( gSpawnPoint != null ){
-			Rigidbody2D pedestrian = null;
-			pedestrian = Instantiate ( prfb_Pedestrian, new Vector3(gSpawnPoint.transform.position.x, gSpawnPoint.transform.position.y), gSpawnPoint.transform.localRotation ) as Rigidbody2D;
+			Rigidbody2D pedestrian = Instantiate ( prfb_Pedestrian, new Vector3(gSpawnPoint.transform.position.x, gSpawnPoint.transform.position.y), gSpawnPoint.transform.localRotation ) as Rigidbody2D;
 			gSpawnPoint.GetComponent<spawnPoint_Pedestrian>().setUnAvailable(pedestrian.gameObject);
 		}
 	}
@@ -188,7 +187,7 @@ public class gSpawnManager : MonoBehaviour {
 		// Choose a vehicle out of the available open spawn point
 		if ( spwnPntList.Count > 0 ) {
 			UnityEngine.Random.seed = System.Environment.TickCount; // re-seed the random generator, since we are creating multiple instances at the save time
-			int rndVal = UnityEngine.Random.Range ( ( int )0, spwnPntList.Count );
+			int rndVal = UnityEngine.Random.Range ( 0, spwnPntList.Count );
 			return spwnPntList[rndVal];
 		}
 		
@@ -202,7 +201,7 @@ public class gSpawnManager : MonoBehaviour {
 		// Choose one out of the available open spawn point
 		if ( spwnPntList.Count > 0 ) {
 			UnityEngine.Random.seed = System.Environment.TickCount; // re-seed the random generator, since we are creating multiple instances at the save time
-			int rndVal = UnityEngine.Random.Range ( ( int )0, spwnPntList.Count );
+			int rndVal = UnityEngine.Random.Range ( 0, spwnPntList.Count );
 			return spwnPntList[rndVal];
 		}
 		

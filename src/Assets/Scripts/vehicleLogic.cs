@@ -178,10 +178,9 @@ public class vehicleLogic : MonoBehaviour {
 	
 	private void checkForCarAhead(){
 		_frontCollisionRay = new Vector3(rayOrigin.transform.position.x, rayOrigin.transform.position.y, 0);
-		Vector3 rayPosition = new Vector3(_frontCollisionRay.x, _frontCollisionRay.y, _frontCollisionRay.z);
-		RaycastHit2D hit2D = Physics2D.Raycast(rayPosition, _rayDirForFrontCarDetection, carAheadStopDistance, layerMask);
+		RaycastHit2D hit2D = Physics2D.Raycast(_frontCollisionRay, _rayDirForFrontCarDetection, carAheadStopDistance, layerMask);
 		if(debugDraw){
-			Debug.DrawRay(rayPosition, _rayDirForFrontCarDetection * carAheadStopDistance);
+			Debug.DrawRay(_frontCollisionRay, _rayDirForFrontCarDetection * carAheadStopDistance);
 		}
 		if(hit2D.collider != null){
 			if(hit2D.collider.gameObject.GetComponent<vehicleLogic>().spawnDir == this.spawnDir){
